@@ -5,7 +5,7 @@ using AMLGenerator;
 using StarUML;
 
 namespace AMLJadeAddIn
-{	public class AMLJadeAddIn : IStarUMLAddIn
+{	public partial class AMLJadeAddIn : IStarUMLAddIn
 
 	{
 		private IStarUMLApplication starUML;
@@ -28,6 +28,7 @@ namespace AMLJadeAddIn
 			// The project is fetched again on every action, so each action sees the model as it is
 			// now.
 			umlProject = this.starUML.GetProject();
+			MessageBox.Show("Project " + umlProject.Title + " assigned");
 
 			if (ActionID == 1)
 			{
