@@ -51,8 +51,7 @@ namespace PSMMetamodel
 		{
 			foreach(MessageHandlerBehavior part in this.InteractionParticipants.Values)
 			{
-				// This reads Parent from PSMBase, not the lowercase parent field, and throws if
-				// Parent is null.
+				// This reads Parent from PSMBase, which Clone copies, and throws if Parent is null.
 				if(part.Parent.Name == paramName && param is APClass)
 					part.Parent = (APClass)param;
 				foreach(Message msg in part.handledMessages)

@@ -12,8 +12,8 @@ namespace PSMMetamodel
 		public StateMachine behaviorDefinition;
 		public ArrayList handledMessages;
 		/// <summary>
-		/// This is separate from the inherited Parent. Clone copies this field, while
-		/// SubstituteParameter changes Parent.
+		/// This is separate from the inherited Parent, which is the one Clone copies and
+		/// SubstituteParameter changes.
 		/// </summary>
 		public APClass parent;
 		/// <summary>
@@ -23,7 +23,7 @@ namespace PSMMetamodel
 		public MessageHandlerBehavior Clone()
 		{
 			MessageHandlerBehavior c = new MessageHandlerBehavior(Name,Guid,ModelRepresentative);
-			c.parent = parent;
+			c.Parent = Parent;
 			foreach(Message msg in handledMessages)
 				c.AddMessage(msg.name,msg.condition,msg.direction,msg.sender,msg.receiver);
 			foreach(ClassAttribute att in attributes.Values)

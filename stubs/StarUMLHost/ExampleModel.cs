@@ -3,8 +3,8 @@ using StarUML;
 namespace StarUMLHost
 {
 	/// <summary>
-	/// A small AML model: two agents, a behavior fragment, a played entity role, a service one
-	/// agent provides and the other uses, an execution environment hosting an agent, and an
+	/// A small AML model: two agents, a behavior fragment, a played entity role, services the
+	/// agents provide and use, an execution environment hosting an agent, and an
 	/// interaction between objects of the two agents.
 	/// </summary>
 	public static class ExampleModel
@@ -27,11 +27,13 @@ namespace StarUMLHost
 			UMLClass trader = new UMLClass(agents, "Trader") { StereotypeName = "entity role" };
 			new UMLOperation(trader, "negotiate");
 			UMLClass payment = new UMLClass(agents, "Payment") { StereotypeName = "service specification" };
+			UMLClass delivery = new UMLClass(agents, "Delivery") { StereotypeName = "service specification" };
 
 			new UMLAssociation(agents, "bids", buyer, bidding);
 			new UMLAssociation(agents, "plays", buyer, trader) { StereotypeName = "play" };
 			new UMLRealization(agents, seller, payment) { StereotypeName = "provides" };
 			new UMLDependency(agents, buyer, payment) { StereotypeName = "uses" };
+			new UMLRealization(agents, buyer, delivery) { StereotypeName = "provides" };
 
 			UMLNode platform = new UMLNode(agents, "Platform") { StereotypeName = "agent execution environment" };
 			new UMLAttribute(platform, "buyerAgent") { Type_ = buyer, StereotypeName = "hosting" };
