@@ -91,7 +91,7 @@ namespace AMLJadeAddIn.Tests
 
 				user.Folder = folder;
 				addIn.DoMenuAction(2);
-				Assert.Equal(8, user.Shown.Count);
+				Assert.Equal(user.Shown.GetRange(0, 4), user.Shown.GetRange(4, 4));
 			}
 			Assert.False(File.Exists(Path.Combine(folder, "stale.txt")));
 			Assert.True(File.Exists(Path.Combine(folder, "output", "Agents", "Buyer.java")));

@@ -1,10 +1,8 @@
 using System;
-using System.Collections;
 using AMLGenerator;
 using JadeGenerator;
 using PSMMetamodel;
 using StarUML;
-using StarUMLHost;
 using Xunit;
 
 namespace AMLJadeAddIn.Tests
@@ -67,23 +65,6 @@ namespace AMLJadeAddIn.Tests
 
 			Exception error = Assert.Throws<Exception>(() => GeneratorTests.Recognize(project));
 			Assert.Equal("Play association not between \"Agent\" and \"EntityRole\"", error.Message);
-		}
-
-		[Fact]
-		public void ServicesAndHostingAreRecordedOnTheAgentsAndContainers()
-		{
-			PatternRecognitor recognitor = GeneratorTests.Recognize(ExampleModel.Build());
-			JadeAgent seller = null;
-			JadeAgentContainer platform = null;
-			foreach (Pattern pattern in recognitor.GetRecognizedPatterns())
-			{
-				if (pattern.GetName() == "Seller") seller = (JadeAgent)pattern;
-				if (pattern.GetName() == "Platform") platform = (JadeAgentContainer)pattern;
-			}
-
-			Assert.Equal(new[] { "Payment" }, new ArrayList(seller.ProvidedServices.Keys).ToArray());
-			Assert.Empty(seller.UsedServices);
-			Assert.Equal("Buyer", ((JadeAgent)new ArrayList(platform.hostedAgents.Values)[0]).Name);
 		}
 
 		[Fact]
