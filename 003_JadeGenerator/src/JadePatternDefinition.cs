@@ -137,7 +137,8 @@ namespace JadeGenerator
 
 			// Reached when no stereotype case matched, or the element is not an IExtensibleModel.
 			// Interaction instance sets and collaboration instances are handed to their own
-			// pattern definitions; untagged packages yield no pattern.
+			// pattern definitions; untagged packages yield no pattern. A recognized element that is
+			// not a classifier, such as an ontology package or a play association, keeps its pattern.
 			if (!recognized && elem is IUMLInteractionInstanceSet)
 			{
 				patternResult = RecognizeInteraction(elem as IUMLInteractionInstanceSet);
@@ -168,7 +169,7 @@ namespace JadeGenerator
 				patternResult = null;
 				RecognizeAssociation(elem as IUMLAssociation);
 			}
-			else {
+			else if (!recognized) {
 				patternResult = null;
 			}
 

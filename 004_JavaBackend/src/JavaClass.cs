@@ -35,7 +35,7 @@ namespace JavaBackend
 
 		public string Name;
 		public string ReturnType;
-		public Hashtable Parameters;
+		public System.Collections.Specialized.OrderedDictionary Parameters;
 		public string body;
 
 		public ClassOperation(string name)
@@ -57,7 +57,7 @@ namespace JavaBackend
 
 			this.Name = name;
 			this.ReturnType = returnType;
-			this.Parameters = new Hashtable();
+			this.Parameters = new System.Collections.Specialized.OrderedDictionary();
 			this.body = "";
 			if(parameters != null)
 				foreach(ClassAttribute p in parameters) this.Parameters.Add(p.Name, p);
@@ -122,9 +122,9 @@ namespace JavaBackend
 
 		public void AddOperation(ClassOperation op)
 		{
-			// Operations are keyed by name, so a second operation with the same name throws and
-			// overloads cannot be held; output order follows the Hashtable, not insertion.
-			operations.Add(op.Name, op);
+			// Operations are keyed by name, so a second operation with the same name replaces the
+			// first and overloads cannot be held; output order follows the Hashtable, not insertion.
+			operations[op.Name] = op;
 		}
 
 

@@ -63,7 +63,7 @@ namespace AMLJadeAddIn.Tests
 			Assert.Equal(new[] { "output/Agents/Bidding.java", "output/Agents/Buyer.java", "output/Agents/Delivery.java",
 				"output/Agents/Market.java", "output/Agents/Market/Trade/Purchase.java", "output/Agents/Market/Trade/buyer.java",
 				"output/Agents/Market/Trade/seller.java", "output/Agents/Payment.java", "output/Agents/Platform/Buyer.java",
-				"output/Agents/Seller.java", "output/Agents/Trader.java" }, files);
+				"output/Agents/Seller.java", "output/Agents/Trader.java", "output/Agents/plays.java" }, files);
 		}
 
 		[Fact]
@@ -106,6 +106,16 @@ namespace AMLJadeAddIn.Tests
 			Assert.Contains("public class Payment extends amlextensions.Service", code);
 			Assert.Contains("public class Trader extends amlextensions.Role", code);
 			Assert.Contains("public class Bidding extends Behaviour", code);
+		}
+
+		[Fact]
+		public void GeneratedOperationsReplaceModelOperationsOfTheSameName()
+		{
+			UMLProject project = new UMLProject("P");
+			new UMLOperation(new UMLClass(project, "Bidding") { StereotypeName = "behavior fragment" }, "done");
+			string code = new JavaBackendGenerator(Recognize(project).GetRecognizedPatternsArray()).Generate();
+
+			Assert.Contains("public boolean done()\n{\n// put condition when behavior is done here\nreturn true;", code);
 		}
 
 		[Fact]

@@ -46,6 +46,16 @@ namespace AMLJadeAddIn.Tests
 		}
 
 		[Fact]
+		public void OperationParametersKeepTheirOrder()
+		{
+			JavaClass cls = new JavaClass("Shop");
+			cls.AddOperation(new JavaBackend.ClassOperation("sell", "void", new[] { new JavaBackend.ClassAttribute("item", "String"),
+				new JavaBackend.ClassAttribute("amount", "int"), new JavaBackend.ClassAttribute("buyer", "AID") }));
+
+			Assert.Contains("protected void sell(String item, int amount, AID buyer)", cls.GetCode());
+		}
+
+		[Fact]
 		public void MakeSimpleIndentReindentsAFileAndKeepsTheOriginal()
 		{
 			string path = Path.GetTempFileName();

@@ -56,6 +56,14 @@ namespace AMLJadeAddIn.Tests
 		}
 
 		[Fact]
+		public void AStereotypedElementThatIsNoClassifierKeepsItsPattern()
+		{
+			UMLPackage ontology = new UMLPackage(new UMLProject("P"), "Terms") { StereotypeName = "ontology" };
+
+			Assert.Equal("JadeOntology", ((PSMBase)RecognizeAlone(ontology)).GetPSMType());
+		}
+
+		[Fact]
 		public void APlayAssociationMustJoinAnAgentAndAnEntityRole()
 		{
 			UMLProject project = new UMLProject("P");

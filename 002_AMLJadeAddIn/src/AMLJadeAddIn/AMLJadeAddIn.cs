@@ -54,24 +54,30 @@ namespace AMLJadeAddIn
 				{ // Jade Generator
 					MessageBox.Show("Starting Generation...");
 					Generator g = new JadeGenerator.JadeGenerator(umlProject);
-					String BaseDirectoryName = "";
-
-					FolderBrowser fb = new FolderBrowser();
-					fb.Title = "Choose target directory for code generation";
-					fb.Flags = BrowseFlags.ShowStatusText | 
-						BrowseFlags.EditBox | 
-						BrowseFlags.NewDialogStyle; 
-					DialogResult dr = fb.ShowDialog();
-
-					if (dr == DialogResult.OK)
+					try
 					{
-						 // Process input if the user clicked OK.
-						 BaseDirectoryName = fb.DirectoryPath;
-						 g.Generate(BaseDirectoryName);
+						String BaseDirectoryName = "";
+
+						FolderBrowser fb = new FolderBrowser();
+						fb.Title = "Choose target directory for code generation";
+						fb.Flags = BrowseFlags.ShowStatusText | 
+							BrowseFlags.EditBox | 
+							BrowseFlags.NewDialogStyle; 
+						DialogResult dr = fb.ShowDialog();
+
+						if (dr == DialogResult.OK)
+						{
+							 // Process input if the user clicked OK.
+							 BaseDirectoryName = fb.DirectoryPath;
+							 g.Generate(BaseDirectoryName);
+						}
 					}
-					// The generator is disposed and "Generation done" shown even when the dialog
-					// is cancelled and nothing was generated.
-					g.Dispose();
+					finally
+					{
+						// The generator is disposed even when generation fails, and "Generation
+						// done" shown even when the dialog is cancelled and nothing was generated.
+						g.Dispose();
+					}
 				    MessageBox.Show("Generation done");
 				}
 
