@@ -52,7 +52,7 @@ namespace JadeGenerator
 			{
 				IUMLStimulus stimulus = ipElem.GetParticipatingStimulusAt(i);
         // Keyed by guid so an instance in several stimuli is handled once; three stimuli A->B,
-        // B->A, A->C give two... three entries A, B, C.
+        // B->A, A->C give three entries A, B, C.
         if (!modelElements.ContainsKey(stimulus.Sender.GetGuid()))
           modelElements.Add(stimulus.Sender.GetGuid(), stimulus.Sender);
         if (!modelElements.ContainsKey(stimulus.Receiver.GetGuid()))
@@ -66,7 +66,7 @@ namespace JadeGenerator
 				MessageHandlerBehavior behavior = (MessageHandlerBehavior)this.recognitor.GetPatternByRepresentative(element);
 				if (behavior != null)
 				{
-					AddMessagesToMessageHander(ipElem, behavior);
+					AddMessagesToMessageHandler(ipElem, behavior);
 					interaction.AddParticipant(behavior);
 				}
 			}
@@ -75,7 +75,7 @@ namespace JadeGenerator
     /// <summary>
     /// Adds every stimulus that the handler's model element sends or receives, in stimulus order.
     /// </summary>
-    public void AddMessagesToMessageHander(IUMLInteractionInstanceSet intrElem, MessageHandlerBehavior msgHandler)
+    public void AddMessagesToMessageHandler(IUMLInteractionInstanceSet intrElem, MessageHandlerBehavior msgHandler)
     {
       IUMLElement msgElem = msgHandler.ModelRepresentative;
 

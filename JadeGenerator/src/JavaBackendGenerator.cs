@@ -80,22 +80,22 @@ namespace JadeGenerator
 
 				cls.AddAttribute(new JavaBackend.ClassAttribute("playedRoles","HashMap"));
 
-				JavaBackend.ClassAttribute[]	atts={
+				JavaBackend.ClassAttribute[]	roleParameters={
 							new JavaBackend.ClassAttribute("roleName","String")
 							};
 
-				JavaBackend.ClassOperation op2=new JavaBackend.ClassOperation("playRole","void",atts);
-				op2.body="((amlextensions.Role)playedRoles.get(roleName)).playBy(this)"+JavaClass.ELLF;
-				cls.AddOperation(op2);
+				JavaBackend.ClassOperation playRole=new JavaBackend.ClassOperation("playRole","void",roleParameters);
+				playRole.body="((amlextensions.Role)playedRoles.get(roleName)).playBy(this)"+JavaClass.ELLF;
+				cls.AddOperation(playRole);
 
 				
-				// The same atts array is passed to both playRole and disposeRole. Replacing
+				// The same roleParameters array is passed to both playRole and disposeRole. Replacing
 				// element 0 here gives disposeRole its own parameter object rather than sharing
 				// playRole's.
-				atts[0]=new JavaBackend.ClassAttribute("roleName","String");
-				JavaBackend.ClassOperation op3=new JavaBackend.ClassOperation("disposeRole","void",atts);
-				op3.body="((amlextensions.Role)playedRoles.get(roleName)).disposeFrom(this)"+JavaClass.ELLF;
-				cls.AddOperation(op3);
+				roleParameters[0]=new JavaBackend.ClassAttribute("roleName","String");
+				JavaBackend.ClassOperation disposeRole=new JavaBackend.ClassOperation("disposeRole","void",roleParameters);
+				disposeRole.body="((amlextensions.Role)playedRoles.get(roleName)).disposeFrom(this)"+JavaClass.ELLF;
+				cls.AddOperation(disposeRole);
 				
 				// The map is created in the generated setup() before any put, so the generated put
 				// calls do not dereference a null field.
@@ -122,14 +122,14 @@ namespace JadeGenerator
 						op.body+="providedServices.put(\""+serv.Name+"\", new "+serv.GetFullyQualifiedName()+"())"+JavaClass.ELLF;
 				}
 
-				JavaBackend.ClassAttribute[]	atts2={
+				JavaBackend.ClassAttribute[]	invokeServiceParameters={
 							new JavaBackend.ClassAttribute("serviceName","String")
 							};
 
 				// The generated invokeService resolves a provider and sets this agent as invoker
 				// before scheduling the invoker behaviour. A name not registered in usedServices
 				// yields a null from the map in the generated Java.
-				JavaBackend.ClassOperation invokeService=new JavaBackend.ClassOperation("invokeService","void",atts2,"public");
+				JavaBackend.ClassOperation invokeService=new JavaBackend.ClassOperation("invokeService","void",invokeServiceParameters,"public");
 				invokeService.body="";
 				invokeService.body+="amlextensions.Service currService"+JavaClass.ELLF;
 				invokeService.body+="currService=((amlextensions.Service)usedServices.get(serviceName))"+JavaClass.ELLF;
@@ -140,11 +140,11 @@ namespace JadeGenerator
 
 				cls.AddOperation(invokeService);
 
-				JavaBackend.ClassAttribute[]	atts3={
+				JavaBackend.ClassAttribute[]	provideServiceParameters={
 							new JavaBackend.ClassAttribute("serviceName","String")
 							};
 
-				JavaBackend.ClassOperation provideService=new JavaBackend.ClassOperation("provideService","void",atts3,"public");
+				JavaBackend.ClassOperation provideService=new JavaBackend.ClassOperation("provideService","void",provideServiceParameters,"public");
 				provideService.body="";
 				provideService.body+="amlextensions.Service currService"+JavaClass.ELLF;
 				provideService.body+="currService=((amlextensions.Service)providedServices.get(serviceName))"+JavaClass.ELLF;
@@ -236,16 +236,16 @@ namespace JadeGenerator
 				cls.AddImport("jade.core.behaviours");
 				cls.AddParentClassName("Behaviour");
 
-				JavaBackend.ClassOperation op2=new JavaBackend.ClassOperation("action","void",null,"public");
-				op2.body="";
-				op2.body+="// put behavior action here";
-				cls.AddOperation(op2);
+				JavaBackend.ClassOperation action=new JavaBackend.ClassOperation("action","void",null,"public");
+				action.body="";
+				action.body+="// put behavior action here";
+				cls.AddOperation(action);
 
-				JavaBackend.ClassOperation op3=new JavaBackend.ClassOperation("done","boolean",null,"public");
-				op3.body="";
-				op3.body+="// put condition when behavior is done here"+JavaClass.LF;
-				op3.body+="return true"+JavaClass.EL;
-				cls.AddOperation(op3);
+				JavaBackend.ClassOperation done=new JavaBackend.ClassOperation("done","boolean",null,"public");
+				done.body="";
+				done.body+="// put condition when behavior is done here"+JavaClass.LF;
+				done.body+="return true"+JavaClass.EL;
+				cls.AddOperation(done);
 
 				return cls;
 		}
@@ -305,7 +305,7 @@ namespace JadeGenerator
 				// Tracks whether a send case has been emitted yet. Once one has, later receives
 				// reuse the template that matches that reply; before that, they match on
 				// conversation id only.
-				bool audioSent=false;
+				bool messageSent=false;
 				// With no handled messages, action() gets an empty body and done() is true at
 				// state 0.
 				if(msgHandler.handledMessages.Count>0)
@@ -325,7 +325,7 @@ namespace JadeGenerator
 					string conv=((StarUML.IUMLInstance)msgHandler.ModelRepresentative).CollaborationInstanceSet.Name;
 					if(msg.direction=="send")
 					{
-						audioSent=true;
+						messageSent=true;
 						actionBody+="msg=new ACLMessage()"+JavaClass.ELLF;
 						actionBody+="msg.addReceiver("+msg.receiver.Name+".getAID())"+JavaClass.ELLF;
 						actionBody+="msg.setContent(\""+msg.name+"\")"+JavaClass.ELLF;
@@ -343,7 +343,7 @@ namespace JadeGenerator
 
 						// Receives that come before any send have no reply-with to match, so the
 						// template filters by conversation id only.
-						if(!audioSent)
+						if(!messageSent)
 						{
 								actionBody+="msgTemplate = MessageTemplate.MatchConversationId(\""+conv+"\")"+JavaClass.ELLF;
 						}
@@ -487,39 +487,39 @@ namespace JadeGenerator
 						public override string Generate(AMLGenerator.Pattern ptrn)
 						{
 								
-								string py="";                                
+								string code="";                                
 								
 								if (ptrn is PSMMetamodel.MessageHandlerBehavior)
 								{
-										py=Generate((PSMMetamodel.MessageHandlerBehavior)ptrn);
+										code=Generate((PSMMetamodel.MessageHandlerBehavior)ptrn);
 								}
 								else if(ptrn is PSMMetamodel.JadeBehaviorFragment)
 								{
-										py=Generate((PSMMetamodel.JadeBehaviorFragment)ptrn);
+										code=Generate((PSMMetamodel.JadeBehaviorFragment)ptrn);
 								}
 								else if(ptrn is PSMMetamodel.JadeServiceSpecification)
 						{
-								py=Generate((PSMMetamodel.JadeServiceSpecification)ptrn);
+								code=Generate((PSMMetamodel.JadeServiceSpecification)ptrn);
 						}
 						else if(ptrn is PSMMetamodel.JadeEntityRole)
 						{
-								py=Generate((PSMMetamodel.JadeEntityRole)ptrn);
+								code=Generate((PSMMetamodel.JadeEntityRole)ptrn);
 						}
 						else if(ptrn is PSMMetamodel.JadeAgent)
 						{
-							py=Generate((PSMMetamodel.JadeAgent)ptrn);
+							code=Generate((PSMMetamodel.JadeAgent)ptrn);
 						}
 						else if(ptrn is PSMMetamodel.JadeAgentContainer)
 						{
-							py=Generate((PSMMetamodel.JadeAgentContainer)ptrn);
+							code=Generate((PSMMetamodel.JadeAgentContainer)ptrn);
 						}
 						else if(ptrn is PSMMetamodel.APClass)
 						{
 										JavaClass cls= GetJavaClassFor((PSMMetamodel.APClass)ptrn);
-										py=cls.GetCode();
+										code=cls.GetCode();
 								}
 
-								return py;
+								return code;
 
 						}
 						

@@ -111,7 +111,7 @@ namespace JadeGenerator
 
 		public static string GetVisibilityString(StarUML.UMLVisibilityKind visibility)
 		{
-			string resultedVisiblity="";
+			string resultedVisibility="";
 
 
 			switch(visibility)
@@ -119,22 +119,22 @@ namespace JadeGenerator
 			// Package visibility is mapped to Java protected. Any kind not listed here yields an
 			// empty string.
 			case StarUML.UMLVisibilityKind.vkPackage:
-				resultedVisiblity="protected";
+				resultedVisibility="protected";
 				break;
 
 			case StarUML.UMLVisibilityKind.vkPrivate:
-				resultedVisiblity="private";
+				resultedVisibility="private";
 				break;
 
 			case StarUML.UMLVisibilityKind.vkProtected:
-				resultedVisiblity="protected";
+				resultedVisibility="protected";
 				break;
 
 			case StarUML.UMLVisibilityKind.vkPublic:
-				resultedVisiblity="public";
+				resultedVisibility="public";
 				break;
 			}
-			return resultedVisiblity;
+			return resultedVisibility;
 		}
 	}
 }

@@ -14,14 +14,14 @@ namespace PSMMetamodel
 		/// <summary>
 		/// Always true, so GetNextState always returns nextState, which may be null.
 		/// </summary>
-		public bool IsConditionStaisfied()
+		public bool IsConditionSatisfied()
 		{
 			return true;
 		}
 
 		public State GetNextState()
 		{
-			if(IsConditionStaisfied())
+			if(IsConditionSatisfied())
 				return nextState;
 
 			return null;
