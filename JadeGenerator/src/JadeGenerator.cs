@@ -34,15 +34,14 @@ namespace JadeGenerator
       // Generate
 			FSDirectory codeDir = this.backendGen.GenerateFS();
 
-			string outputPath = generationRoot;
 			// Any existing output folder and all its contents are deleted, so nothing else should
 			// be kept under generationRoot.
-			if (Directory.Exists(outputPath))
-				Directory.Delete(outputPath, true);
+			if (Directory.Exists(generationRoot))
+				Directory.Delete(generationRoot, true);
 
-			Directory.CreateDirectory(outputPath);
+			Directory.CreateDirectory(generationRoot);
 
-			codeDir.WriteToDisk(outputPath);
+			codeDir.WriteToDisk(generationRoot);
 		}
 
 		public string GetRecognizedPatternText()

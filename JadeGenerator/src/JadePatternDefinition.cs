@@ -229,9 +229,7 @@ namespace JadeGenerator
 		{
 			InteractionProtocolPatternDefinition clientPattern =
 				new InteractionProtocolPatternDefinition(recognitor);
-			Pattern patternResult = clientPattern.RecognizePattern(extElem);
-			
-			return patternResult;
+			return clientPattern.RecognizePattern(extElem);
 		}
 
 		/// <summary>
@@ -270,8 +268,8 @@ namespace JadeGenerator
 
 			// The agent receives copies of every operation of the role it plays, in addition to
 			// being linked to the role.
-			foreach(ClassOperation o in (entRole as PSMMetamodel.APClass).operations.Values)
-				(agent as PSMMetamodel.APClass).AddOperation(o);
+			foreach(ClassOperation o in entRole.operations.Values)
+				agent.AddOperation(o);
 
 			agent.AddPlayedRole(entRole);
 
@@ -280,8 +278,7 @@ namespace JadeGenerator
 
 		public Pattern RecognizeResourceType(IExtensibleModel extElem)
 		{
-			Pattern patternResult = new JadeResourceType(extElem.Name, extElem.GetGuid(), extElem);
-			return patternResult;
+			return new JadeResourceType(extElem.Name, extElem.GetGuid(), extElem);
 		}
 
 		public Pattern RecognizeAgentExecutionEnvironment(IExtensibleModel extElem)
@@ -499,9 +496,9 @@ namespace JadeGenerator
 
 				patternResult = new JadeServicedPort(extElem.Name, extElem.GetGuid(), extElem);
 
-				if ((extElem as IUMLPort).Type_ != null)
+				if (port.Type_ != null)
 				{
-					APClass patternType = (APClass)recognitor.GetPatternByRepresentative((extElem as IUMLPort).Type_);
+					APClass patternType = (APClass)recognitor.GetPatternByRepresentative(port.Type_);
 					(patternResult as JadeServicedProperty).SetClassifier(patternType as JadeAgent);
 				}
 			}

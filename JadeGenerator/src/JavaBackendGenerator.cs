@@ -28,12 +28,11 @@ namespace JadeGenerator
 								{
 						JavaClass cls= new JavaClass(ptrn.GetName());
 										cls.package=ptrn.GetPackagePath();
-						APClass apClass=ptrn;
-										foreach(PSMMetamodel.ClassAttribute att in apClass.attributes.Values)
+										foreach(PSMMetamodel.ClassAttribute att in ptrn.attributes.Values)
 										{
 										cls.attributes.Add(att.Name,new JavaBackend.ClassAttribute(att.Name,att.Type,att.Visibility));
 										}
-										foreach(PSMMetamodel.ClassOperation op in apClass.operations.Values)
+										foreach(PSMMetamodel.ClassOperation op in ptrn.operations.Values)
 										{
 										cls.operations.Add(op.Name,new JavaBackend.ClassOperation(op.Name,op.ReturnType,null,op.Visibility));
 										}
@@ -44,13 +43,8 @@ namespace JadeGenerator
 		/// </summary>
 		public virtual string Generate(PSMMetamodel.JadeAgent agnt)
 		{
-				string py="";
-				
-
 				FSObject ptrnClass=GenerateClass(agnt);
-				py=ptrnClass.GetCode();
-
-				return py;
+				return ptrnClass.GetCode();
 
 		}
 		
@@ -195,12 +189,8 @@ namespace JadeGenerator
 		
 		public virtual string Generate(PSMMetamodel.JadeInteractionProtocol ip)
 		{
-				string py="";
-				
-
 				FSObject ptrnClass=GenerateClass(ip);
-				py=ptrnClass.GetCode();
-				return py;
+				return ptrnClass.GetCode();
 		}
 
 		/// <summary>
@@ -216,12 +206,8 @@ namespace JadeGenerator
 
 		public virtual string Generate(PSMMetamodel.JadeBehaviorFragment frag)
 		{
-				string py="";
-				
-
 				FSObject ptrnClass=GenerateClass(frag);
-				py=ptrnClass.GetCode();
-				return py;
+				return ptrnClass.GetCode();
 		}
 		
 		/// <summary>
@@ -276,7 +262,7 @@ namespace JadeGenerator
 				// The base behaviour class supplies the action and done operations that are looked
 				// up and overwritten below.
 				JavaBackend.JavaClass cls= (JavaBackend.JavaClass)GenerateClass( (JadeBehaviorFragment)msgHandler);
-				JavaBackend.ClassOperation action=(JavaBackend.ClassOperation)cls.GetOperation("action");
+				JavaBackend.ClassOperation action=cls.GetOperation("action");
 				
 				// A failure reading the package path is ignored, leaving the package set by the
 				// behaviour generator.
@@ -373,7 +359,7 @@ namespace JadeGenerator
 
 				action.body=actionBody;
 
-				JavaBackend.ClassOperation done=(JavaBackend.ClassOperation)cls.GetOperation("done");
+				JavaBackend.ClassOperation done=cls.GetOperation("done");
 				// index now equals the number of handled messages. For example, three messages
 				// give cases 0 to 2, and done() returns true once stateNumber reaches 3.
 				done.body="if (stateNumber=="+index+"){return true;}else{return false;}";
@@ -383,10 +369,8 @@ namespace JadeGenerator
 
 		public virtual string Generate(PSMMetamodel.JadeServiceSpecification serviceSpec)
 				{
-						string serviceCode="";
 						FSObject class_=GenerateClass(serviceSpec);
-						serviceCode=class_.GetCode();
-						return serviceCode;
+						return class_.GetCode();
 				}
 
 		/// <summary>
@@ -396,13 +380,12 @@ namespace JadeGenerator
 		/// </summary>
 		public virtual FSObject GenerateClass(PSMMetamodel.JadeServiceSpecification serviceSpec)
 				{
-					JadeServiceSpecification service=(JadeServiceSpecification)serviceSpec;
 											JavaClass cls= (JavaClass)GenerateClass( (JadeEntityRole)serviceSpec);
-											cls.package=service.GetPackagePath();
+											cls.package=serviceSpec.GetPackagePath();
 											cls.AddImport("jade.domain.FIPAAgentManagement");
 											cls.parentClassNames.Clear();
 											cls.AddParentClassName("amlextensions.Service");
-											JavaBackend.ClassOperation op=(JavaBackend.ClassOperation)cls.GetOperation(cls.name);
+											JavaBackend.ClassOperation op=cls.GetOperation(cls.name);
 											op.body+="serviceDescription=new ServiceDescription()"+JavaClass.ELLF;
 											op.body+="serviceDescription.setType(\""+cls.name+"\")"+JavaClass.ELLF;
 											op.body+="serviceDescription.setName(\""+cls.name+"\")"+JavaClass.ELLF;
@@ -452,8 +435,6 @@ namespace JadeGenerator
 		/// </summary>
 		public override FSDirectory GenerateFS()
 				{
-						string outputCode="";
-
 						FSDirectory outFS=new FSDirectory("output");
 						foreach(AMLGenerator.Pattern pattern in this.RecognizedPatterns.Values)
 						{

@@ -25,8 +25,6 @@ namespace JadeGenerator
 		/// </summary>
 		public override AMLGenerator.Pattern RecognizePattern(StarUML.IElement elem)
 		{
-			StarUML.IElement[] elemSet=new StarUML.IElement[1];
-			elemSet[0]=elem;
 			if(elem is StarUML.IUMLInstance)
 			{
 				return RecognizeMessageHandler((StarUML.IUMLInstance)elem);
@@ -40,7 +38,7 @@ namespace JadeGenerator
 		/// </summary>
 		public AMLGenerator.Pattern RecognizeMessageHandler(StarUML.IUMLInstance elem)
 		{
-			MessageHandlerBehavior msgHandler=new MessageHandlerBehavior(elem.Name,elem.GetGuid(),(StarUML.IElement)elem);
+			MessageHandlerBehavior msgHandler=new MessageHandlerBehavior(elem.Name,elem.GetGuid(),elem);
 			msgHandler.PatternDefinition=this;
 			if(elem is StarUML.IUMLObject)
 			{
@@ -60,7 +58,7 @@ namespace JadeGenerator
 		/// </summary>
 		protected void SetParent(MessageHandlerBehavior msgHandler,IUMLObject obj)
 		{
-			msgHandler.Parent=(APClass)recognitor.GetPatternByRepresentative((StarUML.IElement)obj.Classifier);
+			msgHandler.Parent=(APClass)recognitor.GetPatternByRepresentative(obj.Classifier);
 
 			if(msgHandler.Parent is PSMMetamodel.JadeAgent)
 			{

@@ -273,12 +273,11 @@ namespace JavaBackend
 			// The input is first copied to "<path>_orig" and read back from there, because the
 			// same path is then overwritten with the indented text.
 			string filePath0 = filePath + "_orig";
-			string filePath1 = filePath; 
 			
 			System.IO.File.Copy(filePath, filePath0, true);
 		
 			System.IO.StreamReader sr = System.IO.File.OpenText(filePath0);
-			System.IO.StreamWriter sw = System.IO.File.CreateText(filePath1);
+			System.IO.StreamWriter sw = System.IO.File.CreateText(filePath);
 
 			MakeSimpleIndent(sr, sw);
 			sr.Close();

@@ -18,7 +18,7 @@ namespace PSMMetamodel
 		public void SetSpecification(JadeBehaviorFragment[] behaviors)
 		{
 			this.Behaviors.Clear();
-			this.Behaviors.AddRange((ICollection)behaviors);
+			this.Behaviors.AddRange(behaviors);
 		}
 	}
 }
