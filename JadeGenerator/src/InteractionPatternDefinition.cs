@@ -87,9 +87,9 @@ namespace JadeGenerator
         // Sender is checked first, so a stimulus from an instance to itself is recorded only as
         // "send".
         if (stimulus.Sender.GetGuid() == msgElem.GetGuid())
-          flow = "send";
+          flow = MessageDirectionKind.send;
         else if (stimulus.Receiver.GetGuid() == msgElem.GetGuid())
-          flow = "receive";
+          flow = MessageDirectionKind.receive;
 
         // Empty flow means the handler is not involved in this stimulus, so it is skipped.
         if (flow != "")

@@ -309,7 +309,7 @@ namespace JadeGenerator
 					// instance belongs to, so sender and receiver handlers in one collaboration
 					// share it.
 					string conv=((StarUML.IUMLInstance)msgHandler.ModelRepresentative).CollaborationInstanceSet.Name;
-					if(msg.direction=="send")
+					if(msg.direction==MessageDirectionKind.send)
 					{
 						messageSent=true;
 						actionBody+="msg=new ACLMessage()"+JavaClass.ELLF;
@@ -324,7 +324,7 @@ namespace JadeGenerator
 
 						actionBody+="stateNumber++"+JavaClass.ELLF;
 					}
-					else if(msg.direction=="receive")
+					else if(msg.direction==MessageDirectionKind.receive)
 					{
 
 						// Receives that come before any send have no reply-with to match, so the
