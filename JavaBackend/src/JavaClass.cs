@@ -219,9 +219,10 @@ namespace JavaBackend
 
 		/// <summary>
 		/// Indents by leading character only, so lines must arrive unindented: a line starting "{"
-		/// or "case" keeps the current depth and deepens the lines after it; "}" and "break" shift
-		/// left at once, including themselves. Depth is never clamped, so extra closing braces
-		/// drive it negative and yield no tabs.
+		/// or "case" keeps the current depth and deepens the lines after it; "}" shifts left at
+		/// once, including itself, and "break" keeps the current depth and shifts the lines after
+		/// it left. Depth is never clamped, so extra closing braces drive it negative and yield no
+		/// tabs.
 		/// </summary>
 		public static  void MakeSimpleIndent(System.IO.TextReader sr, System.IO.TextWriter sw)
 		{
